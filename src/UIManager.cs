@@ -166,9 +166,13 @@ public class UIManager : MonoBehaviour
     /// </summary>
     private void Update()
     {
-        // Moves shorter than 0.3 units never run. In that case the flag stays set, which also
-        // blocks ReturnToDefaultCharacterPos from starting a new move.
-        if (isTranslateToInitialPos && journeyLength >= 0.3f)
+        // Moves shorter than 0.3 units never run: they end at once, so ReturnToDefaultCharacterPos
+        // can start a new move.
+        if (isTranslateToInitialPos && journeyLength < 0.3f)
+        {
+            isTranslateToInitialPos = false;
+        }
+        if (isTranslateToInitialPos)
         {
             float distCovered = (Time.time - startTime) * LerpingSpeed;
             // Example: with LerpingSpeed 1 and a journey of 2 units, the fraction reaches 0.4
@@ -258,8 +262,8 @@ public class UIManager : MonoBehaviour
         ShopManager.instance.IsGunShowRoom = false;
         ShopManager.instance.IsCharacterShowRoom = false;
         startTime = Time.time;
-        // The distance is captured once here. Update divides by it, and Update only runs the move
-        // when the distance is at least 0.3.
+        // The distance is captured once here. Update divides by it, and Update ends the move at once
+        // when the distance is under 0.3.
         journeyLength = Vector3.Distance(Camera.main.transform.position, InitialCameraPos.transform.position);
         isTranslateToInitialPos = true;
         ShopManager.instance.ReturnToCurrentlySelected();
