@@ -443,11 +443,10 @@ public class UIManager : MonoBehaviour
     /// </summary>
     public void FixText()
     {
-        string t = NickNameText.text;
         unFixedText = NickNameText.text;
         // Writing to the parent InputField replaces what the user sees. NickNameText then holds
         // the reshaped text.
-        NickNameText.gameObject.GetComponentInParent<InputField>().text = ArabicSupport.ArabicFixer.Fix(t, false, false);
+        NickNameText.gameObject.GetComponentInParent<InputField>().text = ArabicSupport.ArabicFixer.Fix(unFixedText, false, false);
     }
 
     public void RemoveDisplayNamePopup()
