@@ -22,7 +22,7 @@ public class ShopManager : MonoBehaviour
         instance = this;
     }
 
-    IReadOnlyList<ShopData.Item> ShowRoomItems => IsGunShowRoom ? Guns : (IReadOnlyList<ShopData.Item>)Characters;
+    IReadOnlyList<ShopData.Item> ShowRoomItems => IsGunShowRoom ? Guns : Characters;
 
     public void GunsSelection()
     {
